@@ -3,7 +3,6 @@ using IxlaVik.Common;
 using IxlaVik.Forms;
 using IxlaVik.Helper;
 using IxlaVik.Variables;
-using SunnyUI;
 using System;
 using System.IO;
 using System.Reflection;
