@@ -37,9 +37,9 @@ namespace IxlaVik.Common
         public string GetIP()
         {
             IPHostEntry ipHost = Dns.GetHostEntry(Dns.GetHostName());
-            // Index 1 assumes the host has at least two addresses; the order of AddressList
-            // decides which one is returned.
-            string ip = (ipHost.AddressList[1]).ToString();
+            // Index 1 where the host has two or more addresses, else index 0; the order of
+            // AddressList decides which one is returned.
+            string ip = (ipHost.AddressList[ipHost.AddressList.Length > 1 ? 1 : 0]).ToString();
             return ip;
         }
     }
