@@ -45,9 +45,9 @@ namespace IxlaVik.Helper
 		{
 			string dllPath = baseDir + "\\" + dllName;
 			string baseFull = Path.GetFullPath(baseDir + "\\");
-			if (!baseFull.EndsWith("\\"))
+			if (!baseFull.EndsWith(Path.DirectorySeparatorChar.ToString()))
 			{
-				baseFull += "\\";
+				baseFull += Path.DirectorySeparatorChar;
 			}
 			string fullPath = Path.GetFullPath(dllPath);
 			if (string.IsNullOrEmpty(dllName) || !fullPath.StartsWith(baseFull, StringComparison.OrdinalIgnoreCase) || fullPath.Length == baseFull.Length)
