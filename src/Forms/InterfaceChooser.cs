@@ -29,10 +29,11 @@ namespace IxlaVik.Forms
             try
             {
                 this.KeyPreview = true;
-                // Grid size is fixed once from the designer size of pnlClient: 631/(300+8) gives 2
-                // columns and 395/(80+6) gives 4 rows, so PAGE_SIZE is 8.
+                // Grid size is fixed once from the room that pnlClient fills between the top and
+                // bottom panels (it is not docked yet): 631/(300+8) gives 2 columns and
+                // (438-43-43)/(80+6) gives 4 rows, so PAGE_SIZE is 8.
                 ITEM_COLS = pnlClient.Width / (ITEM_WIDTH + ITEM_COL_SPACE);
-                ITEM_ROWS = pnlClient.Height / (ITEM_HEIGTH + ITEM_ROW_SPACE);
+                ITEM_ROWS = (ClientSize.Height - pnlTop.Height - pnlBottom.Height) / (ITEM_HEIGTH + ITEM_ROW_SPACE);
                 PAGE_SIZE = ITEM_COLS * ITEM_ROWS;//每页显示数量
                 // Buttons are built before the data is loaded; they stay hidden until initButton
                 // fills them from dtInterface.
@@ -153,6 +154,12 @@ namespace IxlaVik.Forms
             DestroyItemButton();
             CreateItemButton();
             initButton();
+            // Under Mono no control keeps the focus once the focused button is disposed, and keys
+            // then no longer reach the form: select the first shown button again.
+            if (ActiveControl == null)
+            {
+                pnlClient.Controls["Item_1"].Focus();
+            }
         }
         private void Form1_KeyDown(object sender, KeyEventArgs e)
         {

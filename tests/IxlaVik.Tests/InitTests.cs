@@ -11,9 +11,9 @@ namespace IxlaVik.Tests
     [Collection("iris")]
     public class InitTests
     {
-        private static string LogText()
+        internal static string LogText()
         {
-            string log = Path.Combine(Global.curEvt.path, "Log", DateTime.Now.ToString("yyyy-MM-dd") + "_Shell.Log");
+            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", DateTime.Now.ToString("yyyy-MM-dd") + "_Shell.Log");
             return File.Exists(log) ? File.ReadAllText(log, Encoding.UTF8) : "";
         }
 

@@ -1,8 +1,4 @@
-using IxlaVik.Variables;
 using Newtonsoft.Json.Linq;
-using System;
-using System.IO;
-using System.Text;
 using Xunit;
 
 namespace IxlaVik.Tests
@@ -25,6 +21,7 @@ namespace IxlaVik.Tests
         [InlineData("AgentFun")]
         public void A_trade_runs_the_interfaces_dll_and_returns_its_result_with_Inits_answer(string trade)
         {
+            int logged = InitTests.LogText().Length;
             JObject answer = Call(trade, "{\"hospID\":\"1\",\"interfaceDr\":\"4\",\"patientID\":\"P01\"," + Fees + "}");
 
             Assert.Equal(0, (int)answer["errorCode"]);
@@ -37,8 +34,7 @@ namespace IxlaVik.Tests
             {
                 Assert.Equal(19.75m, (decimal)patientInfo["feeTotal"]);
             }
-            string log = Path.Combine(Global.curEvt.path, "Log", DateTime.Now.ToString("yyyy-MM-dd") + "_Shell.Log");
-            Assert.Contains("交易名称：InvokeBusinessDLL." + trade, File.ReadAllText(log, Encoding.UTF8));
+            Assert.Contains("交易名称：InvokeBusinessDLL." + trade, InitTests.LogText().Substring(logged));
         }
 
         [Fact]
