@@ -30,7 +30,7 @@ namespace IxlaVik.Tests
                 OnKeyDown(new KeyEventArgs(key));
             }
 
-            public void Click(string button)
+            public void ClickButton(string button)
             {
                 ((Button)Controls.Find(button, true)[0]).PerformClick();
             }
@@ -110,10 +110,10 @@ namespace IxlaVik.Tests
                 f.Press(Keys.PageDown);
                 second = f.Letters();
                 focused = f.ActiveControl?.Name;
-                f.Click("btNext");
+                f.ClickButton("btNext");
                 past = f.Letters();
                 f.Press(Keys.PageUp);
-                f.Click("btPrior");
+                f.ClickButton("btPrior");
                 back = f.Letters();
                 f.Press(Keys.Escape);
             });
@@ -134,7 +134,7 @@ namespace IxlaVik.Tests
             DialogResult result = Run(form, f =>
             {
                 f.Controls.Find("tbLocate", true)[0].Text = "居民";
-                f.Click("btFresh");
+                f.ClickButton("btFresh");
                 filtered = f.Letters();
                 ItemButtons(f)[2].PerformClick();
             });
