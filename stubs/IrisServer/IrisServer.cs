@@ -79,7 +79,7 @@ namespace IrisServer
             }
         }
 
-        public JObject Answer(JObject request)
+        private JObject Answer(JObject request)
         {
             JObject data = request["data"] as JObject ?? new JObject();
             switch ((string)request["serviceCode"])
