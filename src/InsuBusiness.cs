@@ -46,11 +46,13 @@ namespace IxlaVik
 				{
 					if (mIS.getPlatformHospitalDr(destValue, out retVar) != 0)
 					{
-						return JsonHelper.setExceptionJson(-1, "Init(getPlatformHospitalDr)异常", retVar).ToString();
+						jObject = JsonHelper.setExceptionJson(-1, "Init(getPlatformHospitalDr)异常", retVar);
+						return jObject.ToString();
 					}
 					if (retVar == "")
 					{
-						return JsonHelper.setExceptionJson(-1, "Init", "医院ID不能为空！").ToString();
+						jObject = JsonHelper.setExceptionJson(-1, "Init", "医院ID不能为空！");
+						return jObject.ToString();
 					}
 					Global.inf.hospitalDr = Convert.ToInt32(retVar);
 				}
@@ -86,8 +88,8 @@ namespace IxlaVik
 					JObject jObject5 = JObject.FromObject(jObject["result"]);
 					sBus.getDLLInfo(jObject5);
 				}
-				jObject.Add("hisIrisUrl", Global.hisConfig.ip + "//" + Global.hisConfig.url);
-				jObject.Add("insuIrisUrl", Global.insuConfig.ip + "//" + Global.insuConfig.url);
+				jObject.Add("hisIrisUrl", Global.hisConfig.ip + "/" + Global.hisConfig.url);
+				jObject.Add("insuIrisUrl", Global.insuConfig.ip + "/" + Global.insuConfig.url);
 				return jObject.ToString();
 			}
 			catch (Exception ex)

@@ -43,8 +43,8 @@ namespace IxlaVik.Common
 					return true;
 				}
 				// Only one new level is made: if the parent folder is missing, false is returned
-				// and nothing is created. A path without a backslash makes Substring throw.
-				if (!Directory.Exists(path.Substring(0, path.LastIndexOf("\\"))))//父文件夹必须先创建，才能创建子文件夹，否则会出现异常  
+				// and nothing is created. A path without a backslash has no parent to check here.
+				if (path.Contains("\\") && !Directory.Exists(path.Substring(0, path.LastIndexOf("\\"))))//父文件夹必须先创建，才能创建子文件夹，否则会出现异常  
 				{
 					return false;
 				}

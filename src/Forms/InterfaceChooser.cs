@@ -149,6 +149,8 @@ namespace IxlaVik.Forms
             // A null result (no match) leaves every button hidden, because initButton returns
             // early.
             dtInterface = FilterInterfaceList();
+            // A filter with fewer matches can leave the current page past the last one: go back to page 1.
+            if ((CURRENT_PAGE - 1) * PAGE_SIZE >= (dtInterface == null ? 0 : dtInterface.Rows.Count)) CURRENT_PAGE = 1;
             // Buttons are rebuilt on every refresh so that slots left over from a fuller earlier
             // page do not stay visible.
             DestroyItemButton();

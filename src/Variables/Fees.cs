@@ -78,7 +78,7 @@ namespace IxlaVik.Variables
         /// <summary>
         /// 发生时间
         /// </summary>
-        DateTime occurTime;
+        public DateTime occurTime;
         /// <summary>
         /// 参保地医保区划
         /// </summary>

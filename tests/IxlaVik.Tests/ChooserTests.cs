@@ -127,12 +127,13 @@ namespace IxlaVik.Tests
         }
 
         [Fact]
-        public void Refresh_filters_by_name_and_a_click_picks()
+        public void Refresh_filters_by_name_from_any_page_and_a_click_picks()
         {
             Chooser form = new Chooser();
             string filtered = null;
             DialogResult result = Run(form, f =>
             {
+                f.Press(Keys.PageDown);
                 f.Controls.Find("tbLocate", true)[0].Text = "居民";
                 f.ClickButton("btFresh");
                 filtered = f.Letters();

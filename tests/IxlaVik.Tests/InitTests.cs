@@ -27,7 +27,7 @@ namespace IxlaVik.Tests
         }
 
         [Fact]
-        public void Init_returns_the_interface_with_its_region_and_the_urls_and_logs_the_trade()
+        public void Init_returns_the_interface_with_its_region_and_the_urls_and_logs_the_trade_and_a_refusal()
         {
             int logged = LogText().Length;
             JObject answer = JObject.Parse(new InsuBusiness().Init("{\"hospID\":\"1\",\"interfaceDr\":\"3\"}"));
@@ -35,10 +35,15 @@ namespace IxlaVik.Tests
             Assert.Equal(0, (int)answer["errorCode"]);
             Assert.Equal("乙市职工医保", (string)answer["result"]["InterfaceName"]);
             Assert.Equal("502", (string)answer["result"]["insuRegionInterfaceDr"]);
-            Assert.Equal("http://127.0.0.1:17880//his", (string)answer["hisIrisUrl"]);
-            Assert.Equal("http://127.0.0.1:17880//insu", (string)answer["insuIrisUrl"]);
+            Assert.Equal("http://127.0.0.1:17880/his", (string)answer["hisIrisUrl"]);
+            Assert.Equal("http://127.0.0.1:17880/insu", (string)answer["insuIrisUrl"]);
             Assert.Equal("InsuStub.dll", Global.dll.name);
             Assert.Contains("交易名称：Init", LogText().Substring(logged));
+
+            logged = LogText().Length;
+            JObject refused = JObject.Parse(new InsuBusiness().Init("{\"hospID\":\"9\",\"interfaceDr\":\"3\"}"));
+            Assert.Equal(-1, (int)refused["errorCode"]);
+            Assert.Contains("交易出参：\t" + refused, LogText().Substring(logged));
         }
 
         [Fact]

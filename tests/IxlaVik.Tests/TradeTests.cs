@@ -1,4 +1,7 @@
+using IxlaVik.Common;
 using Newtonsoft.Json.Linq;
+using System;
+using System.IO;
 using Xunit;
 
 namespace IxlaVik.Tests
@@ -35,6 +38,16 @@ namespace IxlaVik.Tests
                 Assert.Equal(19.75m, (decimal)patientInfo["feeTotal"]);
             }
             Assert.Contains("交易名称：InvokeBusinessDLL." + trade, InitTests.LogText().Substring(logged));
+        }
+
+        [Fact]
+        public void The_log_makes_a_missing_folder_given_without_a_backslash()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            new Log(folder, "trade.Log").Write("交易名称：Register");
+
+            Assert.Equal("交易名称：Register" + Environment.NewLine, File.ReadAllText(Path.Combine(folder, "trade.Log")));
+            Directory.Delete(folder, true);
         }
 
         [Fact]
