@@ -19,9 +19,9 @@ namespace IxlaVik
 
 		private InvokeHelper invoker = new InvokeHelper();
 
-		private HisIrisServices hIS = new HisIrisServices();
+		private HisIrisServices his = new HisIrisServices();
 
-		private MIIrisServices mIS = new MIIrisServices();
+		private MIIrisServices mis = new MIIrisServices();
 
 		private ShellBusiness sBus = new ShellBusiness();
 
@@ -32,74 +32,71 @@ namespace IxlaVik
 
 		public string Init(string InParam)
 		{
-			JObject jObject = new JObject();
+			JObject joOut = new JObject();
 			try
 			{
 				sBus.getHisConfingue(out Global.hisConfig);
 				sBus.getInsuConfingue(out Global.insuConfig);
 				sBus.getDLLInfo(out Global.dll);
-				JObject jObject2 = JObject.Parse(InParam);
-				string destValue = JsonHelper.getDestValue(jObject2, "hospID");
-				Global.inf.hisHospitalDr = Global.inf.hospitalDr = Convert.ToInt32(destValue);
+				JObject joIn = JObject.Parse(InParam);
+				string hospID = JsonHelper.getDestValue(joIn, "hospID");
+				Global.inf.hisHospitalDr = Global.inf.hospitalDr = Convert.ToInt32(hospID);
 				string retVar = "";
 				if (Global.curEvt.MIVer == "2")
 				{
-					if (mIS.getPlatformHospitalDr(destValue, out retVar) != 0)
+					if (mis.getPlatformHospitalDr(hospID, out retVar) != 0)
 					{
-						jObject = JsonHelper.setExceptionJson(-1, "Init(getPlatformHospitalDr)异常", retVar);
-						return jObject.ToString();
+						joOut = JsonHelper.setExceptionJson(-1, "Init(getPlatformHospitalDr)异常", retVar);
+						return joOut.ToString();
 					}
 					if (retVar == "")
 					{
-						jObject = JsonHelper.setExceptionJson(-1, "Init", "医院ID不能为空！");
-						return jObject.ToString();
+						joOut = JsonHelper.setExceptionJson(-1, "Init", "医院ID不能为空！");
+						return joOut.ToString();
 					}
 					Global.inf.hospitalDr = Convert.ToInt32(retVar);
 				}
 				else
 				{
-					retVar = destValue;
+					retVar = hospID;
 				}
-				string destValue2 = JsonHelper.getDestValue(jObject2, "interfaceDr");
-				if (destValue2 == "")
+				string interfaceDr = JsonHelper.getDestValue(joIn, "interfaceDr");
+				if (interfaceDr == "")
 				{
-					destValue2 = JsonHelper.getDestValue(jObject2, "insuAdmObj.interfaceDr");
+					interfaceDr = JsonHelper.getDestValue(joIn, "insuAdmObj.interfaceDr");
 				}
-				if (destValue2 == "")
+				if (interfaceDr == "")
 				{
-					ShellBusiness shellBusiness = new ShellBusiness();
-					JObject jObject3 = shellBusiness.showInterfaceChooseForm();
-					if (jObject3["errorCode"].ToString() != "0")
+					JObject joChosen = new ShellBusiness().showInterfaceChooseForm();
+					if (joChosen["errorCode"].ToString() != "0")
 					{
-						jObject = JsonHelper.setExceptionJson(-100, "showInterfaceChooseForm", jObject3["errorMessage"].ToString());
-						return jObject.ToString();
+						joOut = JsonHelper.setExceptionJson(-100, "showInterfaceChooseForm", joChosen["errorMessage"].ToString());
+						return joOut.ToString();
 					}
-					JObject jObject4 = JObject.FromObject(jObject3["result"]);
-					sBus.getDLLInfo(jObject4);
-					jObject = (JObject)jObject3.DeepClone();
+					sBus.getDLLInfo(JObject.FromObject(joChosen["result"]));
+					joOut = (JObject)joChosen.DeepClone();
 				}
 				else
 				{
-					jObject = mIS.getspecifiedInterface(int.Parse(retVar), int.Parse(destValue2));
-					if (JsonHelper.parseIrisRtnValue(jObject, out errorMessage) != 0)
+					joOut = mis.getspecifiedInterface(int.Parse(retVar), int.Parse(interfaceDr));
+					if (JsonHelper.parseIrisRtnValue(joOut, out errorMessage) != 0)
 					{
-						return jObject.ToString();
+						return joOut.ToString();
 					}
-					JObject jObject5 = JObject.FromObject(jObject["result"]);
-					sBus.getDLLInfo(jObject5);
+					sBus.getDLLInfo(JObject.FromObject(joOut["result"]));
 				}
-				jObject.Add("hisIrisUrl", Global.hisConfig.ip + "/" + Global.hisConfig.url);
-				jObject.Add("insuIrisUrl", Global.insuConfig.ip + "/" + Global.insuConfig.url);
-				return jObject.ToString();
+				joOut.Add("hisIrisUrl", Global.hisConfig.ip + "/" + Global.hisConfig.url);
+				joOut.Add("insuIrisUrl", Global.insuConfig.ip + "/" + Global.insuConfig.url);
+				return joOut.ToString();
 			}
 			catch (Exception ex)
 			{
-				jObject = JsonHelper.setExceptionJson(-1, "Init", ex.Message);
-				return jObject.ToString();
+				joOut = JsonHelper.setExceptionJson(-1, "Init", ex.Message);
+				return joOut.ToString();
 			}
 			finally
 			{
-				Global.writeLog("Init", InParam, jObject.ToString());
+				Global.writeLog("Init", InParam, joOut.ToString());
 			}
 		}
 
@@ -131,44 +128,44 @@ namespace IxlaVik
 		public string PlatformDirectConnect(string InParam)
 		{
 			string result = string.Empty;
-			JObject jObject = new JObject();
-			JObject jObject2 = new JObject();
+			JObject joOut = new JObject();
+			JObject joIn = new JObject();
 			try
 			{
 				sBus.getHisConfingue(out Global.hisConfig);
 				sBus.getInsuConfingue(out Global.insuConfig);
-				jObject2 = JObject.Parse(InParam);
-				string value = JsonHelper.getDestValue(jObject2, "interfaceinfo");
-				JObject jObject3 = (!(value == "")) ? JObject.Parse(value) : null;
-				if (jObject3 != null)
+				joIn = JObject.Parse(InParam);
+				string interfaceInfo = JsonHelper.getDestValue(joIn, "interfaceinfo");
+				JObject joInterface = interfaceInfo != "" ? JObject.Parse(interfaceInfo) : null;
+				if (joInterface != null)
 				{
-					Global.dll.name = JsonHelper.getDestValue(jObject3, "dLLName");
+					Global.dll.name = JsonHelper.getDestValue(joInterface, "dLLName");
 					Global.dll.nameSpace = "DordaVik";
 				}
 				else
 				{
-					string destValue = JsonHelper.getDestValue(jObject2, "hospID");
-					string destValue2 = JsonHelper.getDestValue(jObject2, "interfaceDr");
-					jObject3 = mIS.getspecifiedInterface(int.Parse(destValue), int.Parse(destValue2));
-					if (JsonHelper.parseIrisRtnValue(jObject3, out errorMessage) != 0)
+					string hospID = JsonHelper.getDestValue(joIn, "hospID");
+					string interfaceDr = JsonHelper.getDestValue(joIn, "interfaceDr");
+					joInterface = mis.getspecifiedInterface(int.Parse(hospID), int.Parse(interfaceDr));
+					if (JsonHelper.parseIrisRtnValue(joInterface, out errorMessage) != 0)
 					{
-						jObject = JsonHelper.setExceptionJson(-100, "PlatformDirectConnect", errorMessage);
-						result = jObject.ToString();
+						joOut = JsonHelper.setExceptionJson(-100, "PlatformDirectConnect", errorMessage);
+						result = joOut.ToString();
 						return result;
 					}
-					Global.dll.name = JsonHelper.getDestValue(jObject3, "result.DLLName");
+					Global.dll.name = JsonHelper.getDestValue(joInterface, "result.DLLName");
 					Global.dll.nameSpace = "DordaVik";
-					jObject2.Add("interfaceinfo", JObject.Parse(JsonHelper.getDestValue(jObject3, "result")));
+					joIn.Add("interfaceinfo", JObject.Parse(JsonHelper.getDestValue(joInterface, "result")));
 				}
 				InvokeHelper invokeHelper = new InvokeHelper();
-				jObject = invokeHelper.InvokeBusinessDLL("PlatformDirectConnect", jObject2.ToString());
-				result = jObject.ToString();
+				joOut = invokeHelper.InvokeBusinessDLL("PlatformDirectConnect", joIn.ToString());
+				result = joOut.ToString();
 				return result;
 			}
 			catch (Exception ex)
 			{
-				jObject = JsonHelper.setExceptionJson(-100, "PlatformDirectConnect", ex.Message);
-				result = jObject.ToString();
+				joOut = JsonHelper.setExceptionJson(-100, "PlatformDirectConnect", ex.Message);
+				result = joOut.ToString();
 				return result;
 			}
 			finally
@@ -180,55 +177,53 @@ namespace IxlaVik
 		private string Transact(string transName, string inParam)
 		{
 			string result = string.Empty;
-			string retVar = "";
-			string destValue = "";
-			JObject jObject = new JObject();
-			JObject jObject2 = new JObject();
+			string errMsg = "";
+			string businessType = "";
+			JObject joOut = new JObject();
+			JObject joIn = new JObject();
 			try
 			{
-				jObject2 = JObject.Parse(inParam);
-				destValue = JsonHelper.getDestValue(jObject2, "businessType");
-				if (destValue.StartsWith("M6"))
+				joIn = JObject.Parse(inParam);
+				businessType = JsonHelper.getDestValue(joIn, "businessType");
+				if (businessType.StartsWith("M6"))
 				{
 					Global.curEvt.path = "D:\\HttpServerAPI\\bin";
 				}
-				string text = Init(inParam);
-				JObject jObject3 = JObject.Parse(text);
-				if (JsonHelper.parseIrisRtnValue(jObject3, out retVar) != 0)
+				JObject joInit = JObject.Parse(Init(inParam));
+				if (JsonHelper.parseIrisRtnValue(joInit, out errMsg) != 0)
 				{
-					result = JsonHelper.setExceptionJson(-100, "初始化失败", retVar).ToString();
+					result = JsonHelper.setExceptionJson(-100, "初始化失败", errMsg).ToString();
 					return result;
 				}
-				JObject o = JObject.FromObject(jObject3["result"]);
-				JObject jObject4 = JObject.FromObject(((JObject)jObject2.DeepClone()));
-				jObject4.Add("interfaceinfo", o);
+				JObject joTrade = (JObject)joIn.DeepClone();
+				joTrade.Add("interfaceinfo", JObject.FromObject(joInit["result"]));
 				InvokeHelper invokeHelper = new InvokeHelper();
-				JObject jObject5 = invokeHelper.InvokeBusinessDLL(transName, jObject4.ToString());
-				if (jObject5["errorCode"].ToString() != "0")
+				JObject joRet = invokeHelper.InvokeBusinessDLL(transName, joTrade.ToString());
+				if (joRet["errorCode"].ToString() != "0")
 				{
-					result = jObject5.ToString();
+					result = joRet.ToString();
 					return result;
 				}
-				jObject = new JObject();
-				dynamic jObject6 = new JObject();
+				joOut = new JObject();
+				dynamic joResult = new JObject();
 				if (transName == "Settlement")
 				{
-					jObject = jObject5;
+					joOut = joRet;
 				}
 				else
 				{
-					jObject6.patientInfo = jObject5["result"];
-					jObject6.interfaceInfo = jObject3;
-					jObject.Add("result", JObject.FromObject(jObject6));
-					jObject.Add("errorCode", 0);
-					jObject.Add("errorMessage", "");
+					joResult.patientInfo = joRet["result"];
+					joResult.interfaceInfo = joInit;
+					joOut.Add("result", JObject.FromObject(joResult));
+					joOut.Add("errorCode", 0);
+					joOut.Add("errorMessage", "");
 				}
-				return result = jObject.ToString();
+				return result = joOut.ToString();
 			}
 			catch (Exception ex)
 			{
-				jObject = JsonHelper.setExceptionJson(-100, transName, ex.Message);
-				result = jObject.ToString();
+				joOut = JsonHelper.setExceptionJson(-100, transName, ex.Message);
+				result = joOut.ToString();
 				return result;
 			}
 			finally
