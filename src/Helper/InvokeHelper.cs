@@ -23,11 +23,11 @@ namespace IxlaVik.Helper
 			string result = string.Empty;
 			try
 			{
-				object obj = DllInvoke.ManagedInvoke(getBusinessDLLPath(Global.curEvt.path, Global.dll.name), Global.dll.nameSpace, "InsuBusiness", methodName, new object[1]
+				object ret = DllInvoke.ManagedInvoke(getBusinessDLLPath(Global.curEvt.path, Global.dll.name), Global.dll.nameSpace, "InsuBusiness", methodName, new object[]
 				{
 					inParam
 				});
-				result = obj.ToString();
+				result = ret.ToString();
 				return JObject.Parse(result);
 			}
 			catch (Exception ex)
@@ -59,38 +59,35 @@ namespace IxlaVik.Helper
 
 		public JObject invokeIrisService(string data, string serviceDesc)
 		{
-			string s = "";
-			string text = "";
-			JObject @object = new JObject();
+			string responseText = "";
+			JObject jo = new JObject();
 			try
 			{
-				text = serviceURL;
-
 				ServicePointManager.ServerCertificateValidationCallback = (object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
-				ServicePointManager.SecurityProtocol = (SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12);
-				HttpWebRequest obj = (HttpWebRequest)WebRequest.Create(text);
-				byte[] bytes = Encoding.GetEncoding("UTF-8").GetBytes(data);
-				obj.Method = "POST";
-				obj.ContentLength = bytes.Length;
-				obj.ContentType = "application/json";
-				obj.Headers.Add("Authorization", authorization);
-				obj.MaximumAutomaticRedirections = 1;
-				obj.AllowAutoRedirect = true;
-				Stream requestStream = obj.GetRequestStream();
+				ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(serviceURL);
+				byte[] bytes = Encoding.UTF8.GetBytes(data);
+				request.Method = "POST";
+				request.ContentLength = bytes.Length;
+				request.ContentType = "application/json";
+				request.Headers.Add("Authorization", authorization);
+				request.MaximumAutomaticRedirections = 1;
+				request.AllowAutoRedirect = true;
+				Stream requestStream = request.GetRequestStream();
 				requestStream.Write(bytes, 0, bytes.Length);
 				requestStream.Close();
-				HttpWebResponse obj2 = (HttpWebResponse)obj.GetResponse();
-				StreamReader streamReader = new StreamReader(obj2.GetResponseStream(), Encoding.UTF8);
-				s = streamReader.ReadToEnd();
+				HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+				StreamReader streamReader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
+				responseText = streamReader.ReadToEnd();
 				streamReader.Close();
-				obj2.Close();
-				@object = JObject.Parse(s);
-				return @object;
+				response.Close();
+				jo = JObject.Parse(responseText);
+				return jo;
 			}
 			catch (Exception ex)
 			{
-				@object = JsonHelper.setExceptionJson(-1, serviceDesc, ex.Message);
-				return @object;
+				jo = JsonHelper.setExceptionJson(-1, serviceDesc, ex.Message);
+				return jo;
 			}
 		}
 

@@ -29,8 +29,8 @@ namespace IxlaVik.Variables
 			string path = curEvt.path + "\\Log";
 			string fileName = DateTime.Now.ToString("yyyy-MM-dd") + "_Shell.Log";
 			Log log = new Log(path, fileName);
-			string content2 = "**********" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ffff") + "***********\r\n";
-			log.Write(content2 + content);
+			string header = "**********" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ffff") + "***********\r\n";
+			log.Write(header + content);
 		}
 
 		public static void writeLog(string tradeName, string inParam, string outParam)
