@@ -18,7 +18,6 @@ namespace IxlaVik.Business
             string ssql = "SELECT * FROM CB_HOSPITAL WHERE HisHospital_Dr = " + hospID;
 
             JObject jo = new JObject();
-            JObject jobj = new JObject();
             JObject joret;
             string errMsg = "";
             // On every path hospDr carries either the platform hospital ID (return 0) or a
@@ -35,11 +34,11 @@ namespace IxlaVik.Business
             {
                 InvokeHelper ih = new InvokeHelper();
                 jo.Add("sqlStr", ssql);
-                JObject ji = (JObject)JsonHelper.setIrisInpar("01030001", jo);
+                JObject ji = JsonHelper.setIrisInpar("01030001", jo);
                 joret = ih.invokeInsuService(ji.ToString(), "获取平台医院信息");
                 if (JsonHelper.parseIrisRtnValue(joret, out errMsg) != 0)
                 {
-                    hospDr = ((JObject)joret)["errorMessage"].ToString();
+                    hospDr = joret["errorMessage"].ToString();
                     return -1;
                 }
                 // A zero total means the hospital is not maintained on the platform or not mapped
@@ -57,8 +56,7 @@ namespace IxlaVik.Business
                     hospDr = "平台返回多条数据，请检查医院信息！";
                     return -1;
                 }
-                JArray ja = new JArray();
-                ja = JArray.FromObject(joret["result"]["rows"]);
+                JArray ja = JArray.FromObject(joret["result"]["rows"]);
                 hospDr = ja[0]["hospitalID"].ToString();
 
                 return 0;
@@ -81,7 +79,7 @@ namespace IxlaVik.Business
             js.InterfaceID = "";
             JObject j = JsonHelper.setIrisInpar("09010003", js);
             InvokeHelper ih = new InvokeHelper();
-            return (JObject)ih.invokeInsuService(j.ToString(), "获取接口信息");
+            return ih.invokeInsuService(j.ToString(), "获取接口信息");
         }
 
         /// <summary>
@@ -103,13 +101,12 @@ namespace IxlaVik.Business
                 jobj.HospitalDr = HospDr;
                 jobj.InterfaceID = InterfaceDr;
                 js = JsonHelper.setIrisInpar("09010003", jobj);
-                JObject retjo = (JObject)ih.invokeInsuService(js.ToString(), "获取指定接口信息");
+                JObject retjo = ih.invokeInsuService(js.ToString(), "获取指定接口信息");
                 // A failed first call is returned as-is, so the caller sees the platform's own
                 // error fields.
                 if (JsonHelper.parseIrisRtnValue(retjo, out errMsg) != 0) return retjo;
                
-                JArray ja = new JArray();
-                ja = JArray.FromObject(retjo["result"]["data"]);
+                JArray ja = JArray.FromObject(retjo["result"]["data"]);
                 JToken jt = ja[0];
                 if(jt == null)
                 {
@@ -135,18 +132,18 @@ namespace IxlaVik.Business
                     jreg.interfaceDr = JsonHelper.getDestValue(jtemp, "ID");
                     jreg.insuRegionDr = JsonHelper.getDestValue(jtemp, "InsuRegionDr");
                     JObject j2 = JsonHelper.setIrisInpar("09010075", jreg);
-                    JObject iosd = (JObject)ih.invokeInsuService(j2.ToString(), "获取医保区域信息");
+                    JObject joRegion = ih.invokeInsuService(j2.ToString(), "获取医保区域信息");
                     string interfaceStr = "";
                     string errMessage = "";
                     // A failed region lookup does not fail the whole call; insuRegionInterfaceDr
                     // is then added as an empty string.
-                    if (JsonHelper.parseIrisRtnValue(iosd, out errMessage) != 0)
+                    if (JsonHelper.parseIrisRtnValue(joRegion, out errMessage) != 0)
                     {
                         interfaceStr = "";
                     }
                     else
                     {
-                        interfaceStr = JsonHelper.getDestValue((JObject)iosd, "result.InsuRegionInterfaceDr");
+                        interfaceStr = JsonHelper.getDestValue(joRegion, "result.InsuRegionInterfaceDr");
                     }
                     // The region's interface ID is attached to the interface record so billing can
                     // be routed to the linked insurer.

@@ -79,9 +79,8 @@ namespace IxlaVik.Business
             dynamic joOut = new JObject();
             try
             {
-                dynamic jo = new JObject();
                 //从中间件获取接口数据
-                jo = mis.getInterface();
+                dynamic jo = mis.getInterface();
                 // The array comes from the "result.data" path of the middleware response; a parse
                 // failure lands in the catch and returns a -100 error instead of throwing.
                 JArray ja = JArray.Parse(JsonHelper.getDestValue(jo, "result.data"));

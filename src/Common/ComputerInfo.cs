@@ -12,8 +12,8 @@ namespace IxlaVik.Common
                 string MAC = "";
                 ManagementClass mc;
                 mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                ManagementObjectCollection moc2 = mc.GetInstances();
-                foreach (ManagementObject mo in moc2)
+                ManagementObjectCollection moc = mc.GetInstances();
+                foreach (ManagementObject mo in moc)
                 {
                     // The first adapter with IP enabled wins; if none has it, the empty string is
                     // returned rather than "unknow".
@@ -24,7 +24,7 @@ namespace IxlaVik.Common
                         break;
                     }
                 }
-                moc2 = null;
+                moc = null;
                 mc = null;
                 return MAC;
             }

@@ -48,7 +48,7 @@ namespace IxlaVik.Common
 				{
 					return false;
 				}
-				DirectoryInfo directoryInfo = Directory.CreateDirectory(path);
+				Directory.CreateDirectory(path);
 				return true;
 			}
 			catch (Exception)
