@@ -110,7 +110,7 @@ namespace IxlaVik.Forms
             this.btFresh.Text = "刷新";
             this.btFresh.TipsFont = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btFresh.ZoomScaleRect = new System.Drawing.Rectangle(0, 0, 0, 0);
-            this.btFresh.Click += new System.EventHandler(this.uiButton1_Click);
+            this.btFresh.Click += new System.EventHandler(this.btFresh_Click);
             // 
             // tbLocate
             // 
@@ -197,7 +197,7 @@ namespace IxlaVik.Forms
             this.Name = "InterfaceChooser";
             this.Text = "接口类型选择";
             this.Load += new System.EventHandler(this.InterfaceChooser_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form1_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.InterfaceChooser_KeyDown);
             this.pnlTop.ResumeLayout(false);
             this.pnlBottom.ResumeLayout(false);
             this.ResumeLayout(false);

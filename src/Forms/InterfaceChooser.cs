@@ -140,7 +140,7 @@ namespace IxlaVik.Forms
             DialogResult = DialogResult.OK;
             this.Close();
         }
-        private void uiButton1_Click(object sender, EventArgs e)
+        private void btFresh_Click(object sender, EventArgs e)
         {
             FreshButton();
         }
@@ -163,7 +163,7 @@ namespace IxlaVik.Forms
                 pnlClient.Controls["Item_1"].Focus();
             }
         }
-        private void Form1_KeyDown(object sender, KeyEventArgs e)
+        private void InterfaceChooser_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyData == Keys.Home)
             {
@@ -292,8 +292,8 @@ namespace IxlaVik.Forms
 
         private void tbLocate_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Char 13 is Enter, which applies the filter typed in the box.
-            if (e.KeyChar == Convert.ToChar(13))
+            // Enter applies the filter typed in the box.
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 FreshButton();
             }
@@ -336,8 +336,7 @@ namespace IxlaVik.Forms
             }
 
             // The base handler still runs, so Tab keeps moving focus in the normal way.
-            bool flag = base.ProcessCmdKey(ref msg, keyData);
-            return flag;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void InterfaceChooser_Load(object sender, EventArgs e)
